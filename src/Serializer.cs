@@ -22,10 +22,7 @@ namespace Ch.Dradeto.ChMed16A
         public const string Version = "16A";
         public const string Prefix = "CHMED";
 
-        /// <summary>
-        /// Must stay equal to Prefix + Version.
-        /// </summary>
-        const string Header = "CHMED16A";
+        const string Header = Prefix + Version;
 
         public static string WriteObject(Medication medication, bool compress)
         {
