@@ -45,7 +45,7 @@ namespace Ch.Dradeto.ChMed16A
                 // The message shows at most the first 9 characters of the input.
                 throw new ChMed16AException(
                     string.Format("{0} is not a valid {1} code, possible prefix : {2}, {3}",
-                    chMed.Length >= 9 ? chMed.Substring(0, 9) : chMed, Header, Header + "0", Header + "1"));
+                    chMed.Length >= HeaderLength ? chMed.Substring(0, HeaderLength) : chMed, Header, Header + "0", Header + "1"));
             }
            
             // Index 8 is the flag. The check above allows only "0" or "1" here.
@@ -55,7 +55,7 @@ namespace Ch.Dradeto.ChMed16A
             }
 
             // The body left after removing the header may be empty.
-            chMed = chMed.Substring(9);
+            chMed = chMed.Substring(HeaderLength);
 
             if (isCompressed)
             {
